@@ -26,9 +26,8 @@ public class VRPlayer : MonoBehaviour {
 			// Multiplying velocity by deltaTime makes the actual speed depend on frame rate.
 			GetComponent<Rigidbody>().velocity = ((transform.forward * vec.y) + (transform.right * vec.x)) * walkSpeed * Time.deltaTime;
 			
-			// The sum can be zero while the stick is pushed diagonally in opposite directions, for
-			// example x 0.5 and y -0.5, which stops the footsteps.
-			if (vec.x + vec.y != 0) {
+			// Footsteps while either axis is off zero
+			if (vec.x != 0 || vec.y != 0) {
 				if (!GetComponent<AudioSource>().isPlaying) GetComponent<AudioSource>().Play();
 			}
 			else GetComponent<AudioSource>().Stop();

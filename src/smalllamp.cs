@@ -22,9 +22,6 @@ public class smalllamp : MonoBehaviour {
 		} else {
 			goLight.SetActive(false);
 		}
-		// status always ends false even when beginningState lights the lamp, so the first gaze on
-		// a lit lamp turns it on again rather than off.
-		status = false;
 	}
 
 	// Update is called once per frame
