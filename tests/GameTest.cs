@@ -27,6 +27,15 @@ public abstract class GameTest
 		return log.ToString();
 	}
 
+	// The gaze pointer on an object for that long, then off it
+	protected static void Gaze(string name, string seconds = "1.5") => Run($"send {name} Activaterecticle", $"wait {seconds}", $"send {name} Deactivatereticle");
+
+	protected static void TakeKey()
+	{
+		Gaze("FlashlightGround");
+		Gaze("Key");
+	}
+
 	protected static GameObject O(string name) => Host.named[name];
 	protected static T Get<T>(string name) => O(name).GetComponent<T>();
 	protected static AudioSource Sound(string name, int index = 0) => O(name).GetComponents<AudioSource>()[index];

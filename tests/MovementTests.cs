@@ -53,8 +53,8 @@ public class MovementTests : GameTest
 	[Fact]
 	public void ControllerMovesPlayerAlongItsFacing()
 	{
-		Run("toggle BTControlToggle", "send PlayButton Play", "head 90 0", "axis BTVertical 1", "wait 1");
-		Assert.InRange(Position("Player").x, 2.5, 3.5);
+		Run("toggle BTControlToggle", "send PlayButton Play", "head 90 0", "axis BTVertical 1", "wait 1.1");
+		Assert.InRange(Position("Player").x, 2.8, 3.8);
 		Assert.InRange(Position("Player").z, -0.1, 0.1);
 		Assert.True(Sound("Player").isPlaying);
 		Run("axis BTVertical 0", "wait 0.1");
@@ -72,8 +72,8 @@ public class MovementTests : GameTest
 	[Fact]
 	public void FlatModeWalksAlongHeadFacing()
 	{
-		Run("toggle VRModeToggle", "send PlayButton Play", "axis Horizontal2 1", "wait 1", "axis Horizontal2 0", "axis Vertical 1", "wait 1");
-		Assert.InRange(Position("Player").x, 2.5, 3.5);
+		Run("toggle VRModeToggle", "send PlayButton Play", "axis Horizontal2 1", "wait 1", "axis Horizontal2 0", "axis Vertical 1", "wait 1.1");
+		Assert.InRange(Position("Player").x, 2.8, 3.8);
 		Assert.Equal(0, Position("Player").z, 1);
 		Assert.True(Sound("Player").isPlaying);
 		Run("axis Vertical 0", "wait 0.1");

@@ -6,14 +6,6 @@ public class ObjectTests : GameTest
 {
 	public ObjectTests() => Run("send PlayButton Play", "wait 0.1");
 
-	static void Gaze(string name, string seconds = "1.5") => Run($"send {name} Activaterecticle", $"wait {seconds}", $"send {name} Deactivatereticle");
-
-	static void TakeKey()
-	{
-		Gaze("FlashlightGround");
-		Gaze("Key");
-	}
-
 	static Color Emission(string name) => Get<Renderer>(name).material.GetColor("_EmissionColor");
 
 	[Fact]
