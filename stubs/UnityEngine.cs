@@ -28,7 +28,8 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
-		public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
+		public override string ToString() => $"({Text(x)}, {Text(y)}, {Text(z)})";
+		internal static string Text(float f) => (Math.Round(f, 2) + 0.0).ToString("0.##");
 	}
 
 	public struct Quaternion
@@ -93,7 +94,7 @@ namespace UnityEngine
 		public static Color operator -(Color c, Color d) => new Color(c.r - d.r, c.g - d.g, c.b - d.b, c.a - d.a);
 		public static Color operator *(Color c, float f) => new Color(c.r * f, c.g * f, c.b * f, c.a * f);
 		public static Color operator /(Color c, float f) => new Color(c.r / f, c.g / f, c.b / f, c.a / f);
-		public override string ToString() => $"RGBA({r:0.##}, {g:0.##}, {b:0.##}, {a:0.##})";
+		public override string ToString() => $"RGBA({Vector3.Text(r)}, {Vector3.Text(g)}, {Vector3.Text(b)}, {Vector3.Text(a)})";
 	}
 
 	public struct Ray
@@ -504,8 +505,10 @@ namespace UnityEngine
 		internal static object Call(object target, MethodInfo method, object[] args)
 		{
 			try { return method.Invoke(target, args); }
-			catch (TargetInvocationException e) { Debug.Log(e.InnerException); return null; }
+			catch (TargetInvocationException e) { Report(e.InnerException); return null; }
 		}
+
+		static void Report(Exception e) => Debug.Log($"{e.GetType().Name}: {e.Message} (in {e.TargetSite?.DeclaringType}.{e.TargetSite?.Name})");
 
 		// Runs to the first yield; after null it goes on the next frame, after WaitForSeconds once
 		// that much game time has passed
@@ -513,7 +516,7 @@ namespace UnityEngine
 		{
 			bool more;
 			try { more = routine.MoveNext(); }
-			catch (Exception e) { Debug.Log(e); return; }
+			catch (Exception e) { Report(e); return; }
 			if (more) routines.Add((owner, routine, routine.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0, count));
 		}
 
