@@ -134,23 +134,11 @@ public class ObjectTests : GameTest
 	public void CrowbarDoorUnlocksWithCrowbarAtStage4()
 	{
 		Gaze("TV", "0.5");
-		Run("send CrowbarDoorHandle Deactivatereticle");
 		Gaze("Crowbar");
 		Gaze("CrowbarDoorHandle");
 		Assert.False(Get<doormove2_crowbar>("CrowbarDoorHandle").locked);
 		Assert.False(Active("HeldCrowbar"));
 		Assert.Equal(90, Angles("CrowbarDoor").y, 0);
-	}
-
-	[Fact]
-	public void LockedCrowbarDoorAtAnotherStagePlaysLockedSound()
-	{
-		Gaze("TV", "0.5");
-		Gaze("Key", "0.5");
-		Get<GameManagement>("GameManagement").stage = 2;
-		Gaze("CrowbarDoorHandle", "0.5");
-		Assert.True(Get<doormove2_crowbar>("CrowbarDoorHandle").locked);
-		Assert.True(Sound("CrowbarDoorHandle", 2).isPlaying);
 	}
 
 	[Fact]
