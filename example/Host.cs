@@ -67,9 +67,12 @@ public static class Host
 				case "axis": Input.axes[words[1]] = Number(words[2]); break;
 				case "head": GvrViewer.Instance.HeadPose.Orientation = Quaternion.Euler(Number(words[2]), Number(words[1]), 0); break;
 				case "touch":
-					Input.touches.Add(new Touch { position = new Vector2(Number(words[1]), Number(words[2])) });
-					Frame.Step();
-					Input.touches.Clear();
+					Touch touch = new Touch { position = new Vector2(Number(words[1]), Number(words[2])), phase = TouchPhase.Began };
+					for (float left = words.Length > 3 ? Number(words[3]) : 0; touch.phase == TouchPhase.Began || left > Time.deltaTime / 2; left -= Time.deltaTime, touch.phase = TouchPhase.Stationary) {
+						Input.touches.Add(touch);
+						Frame.Step();
+						Input.touches.Clear();
+					}
 					break;
 				case "pause": Frame.Pause(true); break;
 				case "resume": Frame.Pause(false); break;

@@ -129,7 +129,7 @@ public static class Level1
 		Sound(player);
 		VRPlayer vrPlayer = player.AddComponent<VRPlayer>();
 		vrPlayer.speed = 3;
-		vrPlayer.walkSpeed = 180;
+		vrPlayer.walkSpeed = 3;
 		NormalPlayer normalPlayer = player.AddComponent<NormalPlayer>();
 		normalPlayer.walkSpeed = 3;
 		normalPlayer.enabled = false;

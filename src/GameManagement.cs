@@ -32,9 +32,8 @@ public class GameManagement : MonoBehaviour {
 	void Update () {
 		// Only Android reads Back and Menu here; in the editor these keys do nothing.
 		if (Application.platform == RuntimePlatform.Android) {
-			// GetKey stays true while the key is held, but the scene reload stops a second reload
-			// from this same frame.
-			if (Input.GetKey(KeyCode.Escape) || Input.GetKey(KeyCode.Menu))
+			// GetKeyDown is true only in the frame the key goes down, so a held key reloads once.
+			if (Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Menu))
 			{
 				UnityEngine.SceneManagement.SceneManager.LoadScene (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 				return;

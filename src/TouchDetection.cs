@@ -11,8 +11,8 @@ public class TouchDetection : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Only the first touch is raycast, and it repeats every frame while held.
-		if (Input.touchCount >= 1) {
+		// Only the first touch is raycast, once, in the frame it begins.
+		if (Input.touchCount >= 1 && Input.GetTouch(0).phase == TouchPhase.Began) {
 			Vector2 touchPosition = Input.GetTouch(0).position;
 			Ray touchRay = Camera.main.ScreenPointToRay(touchPosition);
 			RaycastHit hit;

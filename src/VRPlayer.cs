@@ -23,8 +23,8 @@ public class VRPlayer : MonoBehaviour {
 		if (BTControl) {
 			Vector3 vec = new Vector3(CnControls.CnInputManager.GetAxis("BTHorizontal"), 
 				CnControls.CnInputManager.GetAxis("BTVertical"), 0);
-			// Multiplying velocity by deltaTime makes the actual speed depend on frame rate.
-			GetComponent<Rigidbody>().velocity = ((transform.forward * vec.y) + (transform.right * vec.x)) * walkSpeed * Time.deltaTime;
+			// Velocity is per second, so walkSpeed is the speed whatever the frame rate.
+			GetComponent<Rigidbody>().velocity = ((transform.forward * vec.y) + (transform.right * vec.x)) * walkSpeed;
 			
 			// Footsteps while either axis is off zero
 			if (vec.x != 0 || vec.y != 0) {

@@ -40,8 +40,8 @@ public class admobservice: MonoBehaviour
 
 	void OnApplicationPause(bool state){
 		// state is false when the app resumes, so an advert is tried on each return from the
-		// background.
-		if(!state){
+		// background, once Start has set up the ad.
+		if(!state && this.ad != null){
 			this.showInterstitial ();
 		}
 	}

@@ -20,9 +20,9 @@ public class cam : MonoBehaviour {
 		// Controlled by Google Cardboard
 		if (TrackRotation) {
 			Quaternion camRotate = GvrViewer.Instance.HeadPose.Orientation;
-			// Only the y component is copied from the current rotation, so yaw stays where Head
-			// and VRPlayer leave it while the head pose drives pitch and roll.
-			camRotate.y = transform.rotation.y;
+			// The yaw is kept from the current rotation, so it stays where Head and VRPlayer leave
+			// it while the head pose drives pitch and roll.
+			camRotate = Quaternion.Euler(camRotate.eulerAngles.x, transform.rotation.eulerAngles.y, camRotate.eulerAngles.z);
 			transform.rotation = camRotate;
 		}
 

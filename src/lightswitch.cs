@@ -37,14 +37,12 @@ public class lightswitch : MonoBehaviour {
 			status = true;
 		} else {
 			GetComponentInChildren<lightsw> ().transform.Rotate(new Vector3(-45f,.0f,.0f));
+			// A switch that starts off starts dark, with its models unlit.
+			goLight.SetActive(false);
+			if (goModel1 != null) goModel1.GetComponent<Renderer>().material.SetColor("_EmissionColor", Color.black);
+			if (goModel2 != null) goModel2.GetComponent<Renderer>().material.SetColor("_EmissionColor", Color.black);
+			if (goModel3 != null) goModel3.GetComponent<Renderer>().material.SetColor("_EmissionColor", Color.black);
 		}
-		// Whatever beginningState says, the scene always starts dark with status false; only the
-		// lever angle differs.
-		goLight.SetActive(false);
-		if (goModel1 != null) goModel1.GetComponent<Renderer>().material.SetColor("_EmissionColor", Color.black);
-		if (goModel2 != null) goModel2.GetComponent<Renderer>().material.SetColor("_EmissionColor", Color.black);
-		if (goModel3 != null) goModel3.GetComponent<Renderer>().material.SetColor("_EmissionColor", Color.black);
-		status = false;
 	}
 	
 	// Update is called once per frame

@@ -45,7 +45,7 @@ public class tv : MonoBehaviour {
     {
 		// Locks the door before Stage3 starts.
 		goDoor.GetComponentInChildren<doormove2_crowbar>().locked = true;
-        StartCoroutine(goGameManagement.GetComponent<GameManagement> ().Stage3 ());
+        goGameManagement.GetComponent<GameManagement> ().StartCoroutine(goGameManagement.GetComponent<GameManagement> ().Stage3 ());
 		//Deactivate this object in the scene
         gameObject.SetActive(false);
         yield return null;

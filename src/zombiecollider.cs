@@ -5,6 +5,7 @@ using UnityEngine;
 public class zombiecollider : MonoBehaviour {
 
 	public GameObject goZombie;
+	private bool triggered;
 
 	// Use this for initialization
 	void Start () {
@@ -17,10 +18,10 @@ public class zombiecollider : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other){
 		// Matches by object name, so renaming the player object disables the scare.
-		if (other.gameObject.name == "Player") {
+		if (other.gameObject.name == "Player" && !triggered) {
 			Debug.Log ("Collision!");
-			// Each entry starts a new sequence, so re-entering the trigger can run the scare
-			// again.
+			// The scare runs once; re-entering the trigger does not start it again.
+			triggered = true;
 			StartCoroutine (Action ());
 		}
 	}

@@ -112,7 +112,10 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public Vector2 position;
+		public TouchPhase phase;
 	}
+
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public enum Space { World, Self }
 	public enum KeyCode { Escape, Menu }
@@ -416,7 +419,9 @@ namespace UnityEngine
 		public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static readonly List<Touch> touches = new List<Touch>();
+		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
 		public static bool GetKey(KeyCode key) => keys.Contains(key);
+		public static bool GetKeyDown(KeyCode key) => keys.Contains(key) && !held.Contains(key);
 		public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float value) ? value : 0f;
 		public static int touchCount => touches.Count;
 		public static Touch GetTouch(int index) => touches[index];
@@ -474,6 +479,8 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour s in Scripts()) Call(s, "LateUpdate");
 			Time.time += Time.deltaTime;
+			Input.held.Clear();
+			Input.held.UnionWith(Input.keys);
 
 			foreach (Object o in destroying.ToArray()) Remove(o);
 			destroying.Clear();

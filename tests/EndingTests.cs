@@ -91,6 +91,9 @@ public class EndingTests : GameTest
 		Assert.True(Sound("KeyDoorHandle", 2).isPlaying);
 		Run("head 0 0", "wait 0.1", "touch 960 540", "wait 1.5");
 		Assert.True(O("FlashlightGround") == null);
+		Gaze("Key");
+		Run("head 90 0", "wait 0.1", "touch 960 540", "touch 960 540 0.5", "wait 1.5");
+		Assert.Equal(90, Angles("KeyDoor").y, 0);
 	}
 
 	[Fact]

@@ -9,8 +9,9 @@ public class MovementTests : GameTest
 		Run("send PlayButton Play", "head 90 30", "wait 0.1");
 		Assert.Equal(90, Angles("Player").y, 1);
 		Assert.Equal(0, Angles("Player").x, 1);
-		Assert.Equal(30, Angles("Camera").x, 0);
-		Assert.Equal(90, Angles("Camera").y, 0);
+		Assert.Equal(30, Angles("Camera").x, 2);
+		Assert.Equal(90, Angles("Camera").y, 2);
+		Assert.Equal(0, Angles("Camera").z, 2);
 	}
 
 	[Fact]

@@ -9,10 +9,14 @@ public class ObjectTests : GameTest
 	static Color Emission(string name) => Get<Renderer>(name).material.GetColor("_EmissionColor");
 
 	[Fact]
-	public void LightSwitchStartsDarkAndTogglesOncePerGaze()
+	public void LightSwitchStartsAsSetAndTogglesOncePerGaze()
 	{
-		Assert.False(Active("Light1"));
+		Assert.True(Active("Light1"));
 		Assert.Equal(45, Angles("Lever1").x, 0);
+		Assert.Equal(Color.white, Emission("Lamp1"));
+		Gaze("Lightswitch1");
+		Assert.False(Active("Light1"));
+		Assert.Equal(315, Angles("Lever1").x, 0);
 		Assert.Equal(315, Angles("Lever2").x, 0);
 		Assert.Equal(Color.black, Emission("Lamp2"));
 		Run("send Lightswitch2 Activaterecticle", "wait 0.5");
