@@ -56,9 +56,7 @@ public static class Host
 					GameObject trigger = Named(words[1]), who = Named(words.Length > 2 ? words[2] : "Player");
 					if (trigger != null && who != null) trigger.SendMessage("OnTriggerEnter", who.GetComponent<Collider>());
 					break;
-				case "wait":
-					for (float left = Number(words[1]); left > Time.deltaTime / 2; left -= Time.deltaTime) Frame.Step();
-					break;
+				case "wait": Wait(Number(words[1])); break;
 				case "key":
 					Input.keys.Add(Enum.Parse<KeyCode>(words[1]));
 					Frame.Step();
@@ -68,11 +66,12 @@ public static class Host
 				case "head": GvrViewer.Instance.HeadPose.Orientation = Quaternion.Euler(Number(words[2]), Number(words[1]), 0); break;
 				case "touch":
 					Touch touch = new Touch { position = new Vector2(Number(words[1]), Number(words[2])), phase = TouchPhase.Began };
-					for (float left = words.Length > 3 ? Number(words[3]) : 0; touch.phase == TouchPhase.Began || left > Time.deltaTime / 2; left -= Time.deltaTime, touch.phase = TouchPhase.Stationary) {
-						Input.touches.Add(touch);
-						Frame.Step();
-						Input.touches.Clear();
-					}
+					Input.touches.Add(touch);
+					Frame.Step();
+					touch.phase = TouchPhase.Stationary;
+					Input.touches[0] = touch;
+					Wait((words.Length > 3 ? Number(words[3]) : 0) - Time.deltaTime);
+					Input.touches.Clear();
 					break;
 				case "pause": Frame.Pause(true); break;
 				case "resume": Frame.Pause(false); break;
@@ -83,6 +82,12 @@ public static class Host
 		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) {
 			Console.WriteLine($"cannot read: {line}");
 		}
+	}
+
+	// Runs the frames of that much game time
+	static void Wait(float seconds)
+	{
+		for (float left = seconds; left > Time.deltaTime / 2; left -= Time.deltaTime) Frame.Step();
 	}
 
 	static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
