@@ -22,8 +22,7 @@ public class cam : MonoBehaviour {
 			Quaternion camRotate = GvrViewer.Instance.HeadPose.Orientation;
 			// The yaw is kept from the current rotation, so it stays where Head and VRPlayer leave
 			// it while the head pose drives pitch and roll.
-			camRotate = Quaternion.Euler(camRotate.eulerAngles.x, transform.rotation.eulerAngles.y, camRotate.eulerAngles.z);
-			transform.rotation = camRotate;
+			transform.rotation = Quaternion.Euler(camRotate.eulerAngles.x, transform.rotation.eulerAngles.y, camRotate.eulerAngles.z);
 		}
 
 		// Controlled by BT-Controller/Device Movement

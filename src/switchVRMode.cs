@@ -10,8 +10,7 @@ public class switchVRMode : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		bool ison = GetComponent<Toggle> ().isOn;
-		VRMode = ison;
+		VRMode = GetComponent<Toggle> ().isOn;
 	}
 	
 	// Update is called once per frame
