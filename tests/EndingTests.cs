@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J20-J25: the white room, Collision_3, the zombie and the ending, the back button, touch and fades
+// The white room, Collision_3, the zombie and the ending, the back button, touch and fades
 public class EndingTests : GameTest
 {
 	[Fact]

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using UnityEngine.VR;
 using Xunit;
 
-// J1-J6: the splash, the menu's toggles and buttons, and the ads
+// The splash, the menu's toggles and buttons, and the ads
 public class MenuTests : GameTest
 {
 	[Fact]

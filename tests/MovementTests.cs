@@ -1,6 +1,6 @@
 using Xunit;
 
-// J7-J11: looking, the three ways of walking, the reticle, and the held flashlight following
+// Looking, the three ways of walking, the reticle, and the held flashlight following
 public class MovementTests : GameTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J12-J19: lights, pickups, the TV and the doors, each worked by a full reticle
+// Lights, pickups, the TV and the doors, each worked by a full reticle
 public class ObjectTests : GameTest
 {
 	public ObjectTests() => Run("send PlayButton Play", "wait 0.1");
