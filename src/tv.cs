@@ -45,7 +45,8 @@ public class tv : MonoBehaviour {
     {
 		// Locks the door before Stage3 starts.
 		goDoor.GetComponentInChildren<doormove2_crowbar>().locked = true;
-        goGameManagement.GetComponent<GameManagement> ().StartCoroutine(goGameManagement.GetComponent<GameManagement> ().Stage3 ());
+        GameManagement gameManagement = goGameManagement.GetComponent<GameManagement> ();
+        gameManagement.StartCoroutine(gameManagement.Stage3 ());
 		//Deactivate this object in the scene
         gameObject.SetActive(false);
         yield return null;
